@@ -34,14 +34,18 @@ namespace vbStateNEvents
 
 		public void Session_Start(Object Sender,EventArgs E)
 		{
+			Application.Lock();
 			Application["SessCount"] = ObjectType.AddObj(Application["SessCount"], 1);
+			Application.UnLock();
 			Response.Write(ObjectType.StrCatObj(ObjectType.StrCatObj("Number of applications: ", Application["AppCount"]), "<br>"));
 			Response.Write(ObjectType.StrCatObj(ObjectType.StrCatObj("Number of sessions: ", Application["SessCount"]), "<br>"));
 		}
 
 		public void Session_End(Object Sender,EventArgs E)
 		{
+			Application.Lock();
 			Application["SessCount"] = ObjectType.SubObj(Application["SessCount"], 1);
+			Application.UnLock();
 		}
 	}
 }

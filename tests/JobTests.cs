@@ -47,6 +47,10 @@ public class JobTests : IClassFixture<Site>
         var next = int.Parse(count.Groups[1].Value) + 1;
         Assert.StartsWith($"Number of applications: 1<br>Number of sessions: {next}<br>", new Visitor().Get());
         Assert.DoesNotContain("Number of", first.Get());
+        // Sessions that start at once are each counted.
+        for (var i = 0; i < 5; i++)
+            Task.WaitAll(Enumerable.Range(0, 200).Select(_ => new HttpClient().GetStringAsync(Site.Url)).ToArray());
+        Assert.Contains($"sessions: {next + 1001}<", new Visitor().Get());
     }
 
     [Fact]
