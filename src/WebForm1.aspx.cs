@@ -38,10 +38,10 @@ namespace vbStateNEvents
 			get { return _TextBox1; }
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set {
-				if (!(_TextBox1 == null))
+				if (_TextBox1 != null)
 					_TextBox1.TextChanged -= TextBox1_TextChanged;
 				_TextBox1 = value;
-				if (!(_TextBox1 == null))
+				if (_TextBox1 != null)
 					_TextBox1.TextChanged += TextBox1_TextChanged;
 			}
 		}
@@ -50,10 +50,10 @@ namespace vbStateNEvents
 			get { return _Button1; }
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set {
-				if (!(_Button1 == null))
+				if (_Button1 != null)
 					_Button1.Click -= Button1_Click;
 				_Button1 = value;
-				if (!(_Button1 == null))
+				if (_Button1 != null)
 					_Button1.Click += Button1_Click;
 			}
 		}
